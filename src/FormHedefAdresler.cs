@@ -101,7 +101,8 @@ public class FormHedefAdresler : Form
                 HedefDosyaYol adr = SettingsCls.MySettings.HedefDosyaYollari[i];
                 ListViewItem k = new()
                 {
-                    Text = adr.DosyaYolu
+                    Text = adr.DosyaYolu,
+                    UseItemStyleForSubItems = false
                 };
 
                 // This text is read back with _ToBoolYesNo when a row is selected, so it must
